@@ -46,11 +46,11 @@ public class board : MonoBehaviour {
         }
     }
     
-    void ShowBoard () {
+    public void ShowBoard () {
         boardAnimation.Play();
     }
     
-    void HideBoard () {
+    public void HideBoard () {
         audio.Stop();
         boardAnimation.Stop();
         // Restores the position captured in Awake, so the board starts from the same place the
@@ -58,7 +58,7 @@ public class board : MonoBehaviour {
         transform.position = startPosition;
     }
     
-    void ShowFail (float maxSpeed) {
+    public void ShowFail (float maxSpeed) {
         boardTextRight.text = "";
         boardTextLeft.text = "";
         // Unlike the success board, speed here is truncated by RoundFloat rather than rounded, so
@@ -69,7 +69,7 @@ public class board : MonoBehaviour {
         audio.Play();
     }
     
-    void ShowSuccess (float currentDistance, float maxHeight, float maxSpeed) {
+    public void ShowSuccess (float currentDistance, float maxHeight, float maxSpeed) {
         boardTextCenter.text = "";
         
         string boardLeft = "";
