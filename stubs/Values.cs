@@ -11,7 +11,7 @@ namespace UnityEngine {
         public Vector2 (float x, float y) { this.x = x; this.y = y; }
         
         public static Vector2 zero { get { return new Vector2(0, 0); } }
-        public float magnitude { get { return Mathf.Sqrt(x * x + y * y); } }
+        public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
         
         public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
         public static Vector2 operator * (Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
@@ -61,7 +61,6 @@ namespace UnityEngine {
         public static float Abs (float f) { return Math.Abs(f); }
         public static float Floor (float f) { return (float)Math.Floor(f); }
         public static float Sign (float f) { return f >= 0 ? 1 : -1; }
-        public static float Sqrt (float f) { return (float)Math.Sqrt(f); }
         public static float Sin (float f) { return (float)Math.Sin(f); }
         public static float Cos (float f) { return (float)Math.Cos(f); }
     }
