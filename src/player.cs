@@ -73,7 +73,7 @@ public class player : MonoBehaviour
 
 	public void Awake()
 	{
-		if ((bool)GameObject.Find("Global"))
+		if (GameObject.Find("Global"))
 		{
 			globalScript = (global)GameObject.Find("Global").GetComponent(typeof(global));
 			// Mute state follows the shared Global setting; Update keeps syncing it both ways.
@@ -103,7 +103,7 @@ public class player : MonoBehaviour
 
 	public void Update()
 	{
-		if ((bool)globalScript)
+		if (globalScript)
 		{
 			if (!globalScript.GetSoundOn() && !audio.mute)
 			{
@@ -114,20 +114,19 @@ public class player : MonoBehaviour
 				audio.mute = false;
 			}
 		}
-		bool flag = false;
+		bool strideTaken = false;
 		// Bounces the arrow at the ends: the sweep direction flips and arrowPos is clamped to
 		// exactly -1 or 1 so overshoot from a large frame step never accumulates.
-		if (arrowPos >= 1f || !(arrowPos > -1f))
+		if (arrowPos >= 1f || arrowPos <= -1f)
 		{
 			arrowPosSpeed *= -1f;
 			arrowPos = Mathf.Sign(arrowPos);
 		}
 		// Eases the arrow into a cubic curve: for arrowPos 0.5 the x is (0.25 + 0.0625) * 2 =
 		// 0.625, and at ±1 it reaches ±2, matching the marker's arrowPos * 2 scale.
-		float num = (arrowPos / 2f + arrowPos * arrowPos * arrowPos / 2f) * 2f;
-		Vector3 localPosition = arrow.localPosition;
-		localPosition.x = num;
-		arrow.localPosition = localPosition;
+		Vector3 arrowPosition = arrow.localPosition;
+		arrowPosition.x = (arrowPos / 2f + arrowPos * arrowPos * arrowPos / 2f) * 2f;
+		arrow.localPosition = arrowPosition;
 		if (Input.GetKeyDown(KeyCode.RightArrow) || mainScript.TouchButtonPressed("ButtonRun"))
 		{
 			if (GetStatus() == "standing")
@@ -137,7 +136,7 @@ public class player : MonoBehaviour
 				// start uses the key's own side.
 				if (mainScript.TouchButtonPressed("ButtonRun"))
 				{
-					if (!(arrowPos <= 0f))
+					if (arrowPos > 0f)
 					{
 						SetStatus("running_right");
 					}
@@ -160,7 +159,7 @@ public class player : MonoBehaviour
 				PlayRunningSound();
 				if (mainScript.TouchButtonPressed("ButtonRun"))
 				{
-					if (!(arrowPos <= 0f))
+					if (arrowPos > 0f)
 					{
 						SetStatus("running_right");
 					}
@@ -178,49 +177,47 @@ public class player : MonoBehaviour
 		}
 		if (Input.GetKeyDown(KeyCode.RightArrow) || mainScript.TouchButtonPressed("ButtonRun"))
 		{
-			if (GetStatus() == "running_right" && !(arrowPos <= 0f))
+			if (GetStatus() == "running_right" && arrowPos > 0f)
 			{
 				SetStatus("running_left");
 				// Push grows with how far the arrow is from centre, so pressing near an end gives
 				// the most speed and pressing at 0 gives none.
 				rigidbody2D.AddForce(Vector3.right * runningForce * Mathf.Abs(arrowPos) * 5f);
 				Rating();
-				float num2 = arrowPos * 2f;
-				Vector3 localPosition2 = marker.localPosition;
-				localPosition2.x = num2;
-				marker.localPosition = localPosition2;
-				flag = true;
+				Vector3 markerPosition = marker.localPosition;
+				markerPosition.x = arrowPos * 2f;
+				marker.localPosition = markerPosition;
+				strideTaken = true;
 			}
 		}
 		if (Input.GetKeyDown(KeyCode.LeftArrow) || mainScript.TouchButtonPressed("ButtonRun"))
 		{
-			// The flag stops one touch press from counting as both a right and a left stride in
+			// strideTaken stops one touch press from counting as both a right and a left stride in
 			// the same frame, since the touch button satisfies both branches.
-			if (!(!(GetStatus() == "running_left") || flag) && !(arrowPos >= 0f))
+			if (GetStatus() == "running_left" && !strideTaken && arrowPos < 0f)
 			{
 				SetStatus("running_right");
 				rigidbody2D.AddForce(Vector3.right * runningForce * Mathf.Abs(arrowPos) * 5f);
 				Rating();
-				float num3 = arrowPos * 2f;
-				Vector3 localPosition3 = marker.localPosition;
-				localPosition3.x = num3;
-				marker.localPosition = localPosition3;
+				Vector3 markerPosition = marker.localPosition;
+				markerPosition.x = arrowPos * 2f;
+				marker.localPosition = markerPosition;
 			}
 		}
-		flag = false;
+		strideTaken = false;
 		// The arrow sweeps faster as the athlete speeds up, so keeping rhythm gets harder at high
 		// speed.
 		arrowPos += arrowPosSpeed * Time.deltaTime * (1f + rigidbody2D.velocity.magnitude * arrowAcceleration);
-		if (!(rigidbody2D.velocity.x <= 0f) && (GetStatus() == "running_right" || GetStatus() == "running_left"))
+		if (rigidbody2D.velocity.x > 0f && (GetStatus() == "running_right" || GetStatus() == "running_left"))
 		{
 			rigidbody2D.AddForce(Vector3.left * resistanceForce);
 		}
-		if (!(rigidbody2D.velocity.x <= 0f) && GetStatus() == "breaking")
+		if (rigidbody2D.velocity.x > 0f && GetStatus() == "breaking")
 		{
 			rigidbody2D.AddForce(Vector3.left * breakingForce);
 		}
 		// Running that turns to moving backwards ends the run and returns the athlete to standing.
-		if (!(rigidbody2D.velocity.x >= 0f) && (GetStatus() == "running_right" || GetStatus() == "running_left"))
+		if (rigidbody2D.velocity.x < 0f && (GetStatus() == "running_right" || GetStatus() == "running_left"))
 		{
 			audio.Stop();
 			Stop("standing");
@@ -233,18 +230,18 @@ public class player : MonoBehaviour
 
 	private void Rating()
 	{
-		int num = default(int);
+		int rating;
 		// Ratings run 0 to 10 and ratingSprite needs at least 11 entries; |arrowPos| 0.95 or more
 		// counts as 10, so 0.97 still rates 10 and 0.63 rates 6.
-		if (!(Mathf.Abs(arrowPos) < 0.95f))
+		if (Mathf.Abs(arrowPos) >= 0.95f)
 		{
-			num = 10;
+			rating = 10;
 		}
 		else
 		{
-			num = (int)Mathf.Floor(Mathf.Abs(arrowPos) * 10f);
+			rating = (int)Mathf.Floor(Mathf.Abs(arrowPos) * 10f);
 		}
-		ratingSpriteRenderer.sprite = ratingSprite[num];
+		ratingSpriteRenderer.sprite = ratingSprite[rating];
 	}
 
 	public void PlayRunningSound()
@@ -288,7 +285,7 @@ public class player : MonoBehaviour
 
 	public void SaveMaxSpeed(float speed)
 	{
-		if (!(speed <= maxSpeed))
+		if (speed > maxSpeed)
 		{
 			maxSpeed = speed;
 		}
@@ -329,14 +326,12 @@ public class player : MonoBehaviour
 		// Parks the fallen figure far below view until Hurt or Fail puts it back.
 		dead.localPosition = new Vector3(0f, -20f, 0f);
 		animator.SetInteger("status", 0);
-		int num = 0;
-		Vector3 localPosition = marker.localPosition;
-		localPosition.x = num;
-		marker.localPosition = localPosition;
-		int num2 = 0;
-		Vector3 localPosition2 = arrow.localPosition;
-		localPosition2.x = num2;
-		arrow.localPosition = localPosition2;
+		Vector3 markerPosition = marker.localPosition;
+		markerPosition.x = 0f;
+		marker.localPosition = markerPosition;
+		Vector3 arrowPosition = arrow.localPosition;
+		arrowPosition.x = 0f;
+		arrow.localPosition = arrowPosition;
 		maxSpeed = 0f;
 		arrowPos = 0f;
 		ratingSpriteRenderer.sprite = null;
