@@ -34,9 +34,8 @@ public class tooltip : MonoBehaviour
 		// Shows only when fully hidden, so repeat calls during display or fade are ignored.
 		if (myRenderer.color.a == 0f)
 		{
-			int num = 1;
 			Color color = myRenderer.color;
-			color.a = num;
+			color.a = 1f;
 			myRenderer.color = color;
 			// Stays fully opaque 1.5 seconds, then Update fades it at 2 alpha per second, about
 			// half a second.
@@ -47,30 +46,27 @@ public class tooltip : MonoBehaviour
 
 	public void Hide()
 	{
-		float a = myRenderer.color.a;
-		if (!(a <= 0f))
+		float alpha = myRenderer.color.a;
+		if (alpha > 0f)
 		{
 			// The last step snaps alpha to 0 instead of going negative.
-			if (!(a <= alphaSpeed * Time.deltaTime))
+			if (alpha > alphaSpeed * Time.deltaTime)
 			{
-				float num = a - alphaSpeed * Time.deltaTime;
 				Color color = myRenderer.color;
-				color.a = num;
+				color.a = alpha - alphaSpeed * Time.deltaTime;
 				myRenderer.color = color;
 				return;
 			}
-			int num2 = 0;
-			Color color3 = myRenderer.color;
-			color3.a = num2;
-			myRenderer.color = color3;
+			Color clearColor = myRenderer.color;
+			clearColor.a = 0f;
+			myRenderer.color = clearColor;
 			hiding = false;
 		}
 		else
 		{
-			int num3 = 0;
-			Color color5 = myRenderer.color;
-			color5.a = num3;
-			myRenderer.color = color5;
+			Color clearColor = myRenderer.color;
+			clearColor.a = 0f;
+			myRenderer.color = clearColor;
 			hiding = false;
 		}
 	}
