@@ -7,15 +7,14 @@ public class meta : MonoBehaviour
 	private main mainScript;
 	public void Start ()
 	{
-		float vertextHeight = Camera.main.orthographicSize;
-		float vertextWidth = Camera.main.aspect * vertextHeight;
-		Bounds mobBounds = GameObject.Find("ButtonMenu").GetComponent<SpriteRenderer>().bounds;
+		float halfHeight = Camera.main.orthographicSize;
+		Bounds buttonBounds = GameObject.Find("ButtonMenu").GetComponent<SpriteRenderer>().bounds;
 		float xPos = 0;
 		GameObject.Find("ButtonMenu").transform.position = new Vector3(xPos,GameObject.Find("ButtonMenu").transform.position.y,0);
-		// Orthographic size is half the view height, so the top edge is at vertextHeight;
+		// Orthographic size is half the view height, so the top edge is at halfHeight;
 		// subtracting half the sprite height puts its top at the edge, then 0.02 lowers it
 		// slightly.
-		float yPos = vertextHeight - mobBounds.size.y/2-0.02f;
+		float yPos = halfHeight - buttonBounds.size.y/2-0.02f;
 		GameObject.Find("ButtonMenu").transform.position = new Vector3(GameObject.Find("ButtonMenu").transform.position.x,yPos,0);
 		
 		// Runs only when a "Global" object exists in the scene, so the sound toggle is restored
