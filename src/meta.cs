@@ -26,9 +26,4 @@ public class meta : MonoBehaviour
 	{
 		
 	}
-	
-	public void Main ()
-	{
-		
-	}
 }

@@ -339,8 +339,4 @@ public class player : MonoBehaviour
 		arrowPosSpeed = Mathf.Abs(arrowPosSpeed);
 		SetStatus("standing");
 	}
-
-	public void Main()
-	{
-	}
 }

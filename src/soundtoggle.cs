@@ -25,8 +25,4 @@ public class soundtoggle : MonoBehaviour
 	public void Update()
 	{
 	}
-
-	public void Main()
-	{
-	}
 }

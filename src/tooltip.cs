@@ -70,8 +70,4 @@ public class tooltip : MonoBehaviour
 			hiding = false;
 		}
 	}
-
-	public void Main()
-	{
-	}
 }
