@@ -137,7 +137,7 @@ public class board : MonoBehaviour {
     /// Truncates toward negative infinity to two decimals: 3.456 becomes 3.45, and -1.234 becomes
     /// -1.24.
     /// </summary>
-    float RoundFloat (float i) {
-        return Mathf.Floor(i*100) / 100;
+    float RoundFloat (float value) {
+        return Mathf.Floor(value*100) / 100;
     }
 }

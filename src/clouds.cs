@@ -53,24 +53,24 @@ public class clouds : MonoBehaviour {
     }
     
     void Update () {    
-        foreach (GameObject cloudObject in bigClouds) {
-            cloudObject.transform.position = new Vector3(cloudObject.transform.position.x - Time.deltaTime*moveSpeed, cloudObject.transform.position.y, cloudObject.transform.position.z);
+        foreach (GameObject bigCloud in bigClouds) {
+            bigCloud.transform.position = new Vector3(bigCloud.transform.position.x - Time.deltaTime*moveSpeed, bigCloud.transform.position.y, bigCloud.transform.position.z);
             
-            if (cloudObject.transform.position.x < x_min) {
+            if (bigCloud.transform.position.x < x_min) {
                 // Respawn x uses the int overload of Random.Range, so the offset is 0 or 1 only.
-                cloudObject.transform.position = new Vector3(x_max + Random.Range(0,2), cloudObject.transform.position.y, cloudObject.transform.position.z);
+                bigCloud.transform.position = new Vector3(x_max + Random.Range(0,2), bigCloud.transform.position.y, bigCloud.transform.position.z);
                 // Likewise y is a whole number from y_min up to y_max - 1, never y_max itself.
-                cloudObject.transform.position = new Vector3(cloudObject.transform.position.x, Random.Range(y_min, y_max), cloudObject.transform.position.z);
+                bigCloud.transform.position = new Vector3(bigCloud.transform.position.x, Random.Range(y_min, y_max), bigCloud.transform.position.z);
             }
         }
         
-        foreach (GameObject cloudObject2 in smallClouds) {
+        foreach (GameObject smallCloud in smallClouds) {
             // Small clouds move at half speed to read as farther away.
-            cloudObject2.transform.position = new Vector3(cloudObject2.transform.position.x - Time.deltaTime*moveSpeed/2, cloudObject2.transform.position.y, cloudObject2.transform.position.z);
+            smallCloud.transform.position = new Vector3(smallCloud.transform.position.x - Time.deltaTime*moveSpeed/2, smallCloud.transform.position.y, smallCloud.transform.position.z);
             
-            if (cloudObject2.transform.position.x < x_min) {
-                cloudObject2.transform.position = new Vector3(x_max + Random.Range(0,2), cloudObject2.transform.position.y, cloudObject2.transform.position.z);
-                cloudObject2.transform.position = new Vector3(cloudObject2.transform.position.x, Random.Range(y_min, y_max), cloudObject2.transform.position.z);
+            if (smallCloud.transform.position.x < x_min) {
+                smallCloud.transform.position = new Vector3(x_max + Random.Range(0,2), smallCloud.transform.position.y, smallCloud.transform.position.z);
+                smallCloud.transform.position = new Vector3(smallCloud.transform.position.x, Random.Range(y_min, y_max), smallCloud.transform.position.z);
             }
         }
     }
